@@ -25,8 +25,8 @@ namespace ChartBuilder
 
         public ModelColumnChart _model;
 
-        public ObservableCollection<CellData> RVData { get; set; } = new ObservableCollection<CellData>();
-        public ObservableCollection<CellData> Data { get; set; } = new ObservableCollection<CellData>();
+        public ObservableCollection<Model.CellData> RVData { get; set; } = new ObservableCollection<Model.CellData>();
+        public ObservableCollection<Model.CellData> Data { get; set; } = new ObservableCollection<Model.CellData>();
         public bool IsFixYRange { get; set; } = false;
         public int WidthOfChart { get; set; } = 500;
 
@@ -389,10 +389,10 @@ namespace ChartBuilder
             try
             {
                 // Отбираем все значения из списка по номеру группы конкретной батареи из ComboBox
-                RVData = new ObservableCollection<CellData>(
-                    (Data = new Func<List<AnalizerData>, ObservableCollection<CellData>>((analizerData) =>
+                RVData = new ObservableCollection<Model.CellData>(
+                    (Data = new Func<List<Model.AnalizerData>, ObservableCollection<Model.CellData>>((analizerData) =>
                     {
-                        return new ObservableCollection<CellData>((SortDirection
+                        return new ObservableCollection<Model.CellData>((SortDirection
                             ? analizerData.FindAll(item => item.Frequency.Equals(SelectedFrequency)).OrderByDescending(item => double.Parse(SelectedSortIndex.Equals(0)
                                     ? item.SecNumber : SelectedSortIndex.Equals(1) ? item.ZValue : SelectedSortIndex.Equals(2) ? item.RValue : SelectedSortIndex.Equals(3) ? item.XValue : SelectedSortIndex.Equals(4) ? item.AValue
                                     : item.Voltage, new CultureInfo("en")))
@@ -402,14 +402,14 @@ namespace ChartBuilder
                                 {
                                     // SelectedParameterIndex maps 0→Z, 1→R, 2→X, any other
                                     // value→angle. All numbers are parsed with the "en" culture.
-                                    var cellData = new CellData(item.SecNumber,
+                                    var cellData = new Model.CellData(item.SecNumber,
                                         double.Parse(SelectedParameterIndex.Equals(0) ? item.ZValue : SelectedParameterIndex.Equals(1) ? item.RValue : SelectedParameterIndex.Equals(2) ? item.XValue : item.AValue, new CultureInfo("en")),
                                         double.Parse(item.Voltage, new CultureInfo("en")),
                                         (is_clone.Equals(false) || (Data.FirstOrDefault(element => element.SerialNumber.Equals(int.Parse(item.SecNumber))) == null)) || Data.FirstOrDefault(element => element.SerialNumber.Equals(int.Parse(item.SecNumber))).IsVisible);
                                     return cellData;
                                 }));
-                    }))(_model.Data.FindAll(item => item.PrimNumber.Equals(SelectedBattery))).Where(item => item.IsVisible)
-                    .Select(item => new CellData(item.CellName, item.CellParameter, item.CellVoltage, true)));
+                    })(_model.Data.FindAll(item => item.PrimNumber.Equals(SelectedBattery)))).Where(item => item.IsVisible)
+                    .Select(item => new Model.CellData(item.CellName, item.CellParameter, item.CellVoltage, true)));
 
                 RaisePropertyChanged("RVData");
                 RaisePropertyChanged("Data");
@@ -428,7 +428,7 @@ namespace ChartBuilder
                 // With the ideal level on, a temporary extra cell is appended, numbered one past
                 // the last, so the ideal value takes part in the scale calculation. It is removed
                 // again once the scales are set.
-                if (CheckIdealLevel) RVData.Add(new CellData((int.Parse(RVData.LastOrDefault().CellName ?? "-1") + 1).ToString(), _idealParameter, RVData.Max(item => item.CellVoltage), true));
+                if (CheckIdealLevel) RVData.Add(new Model.CellData((int.Parse(RVData.LastOrDefault().CellName ?? "-1") + 1).ToString(), _idealParameter, RVData.Max(item => item.CellVoltage), true));
 
                 new Action<double, double>((maxScaleV, minScale) =>
                 {

@@ -22,7 +22,7 @@ namespace ChartBuilder.Model
         #region Member variable
         private Chart _columnChart;
         private Visibility _lineLevelVisibility;
-        private ObservableCollection<CellData> _rvData = new ObservableCollection<CellData>();
+        private ObservableCollection<ChartBuilder.CellData> _rvData = new ObservableCollection<ChartBuilder.CellData>();
         /// <summary>
         /// Indexed by SelectedParameterIndex, so that index must stay within 0 to 3 or building the
         /// chart throws IndexOutOfRangeException.
@@ -35,8 +35,8 @@ namespace ChartBuilder.Model
         /// A plain List raises no change notifications, so points added after ViewChart stay off
         /// the chart until it is rebuilt.
         /// </summary>
-        public List<LevelLinePoint> ModaLLPoint { get; set; }
-        public List<LevelLinePoint> IdealLLPoint { get; set; }
+        public List<ChartBuilder.LevelLinePoint> ModaLLPoint { get; set; }
+        public List<ChartBuilder.LevelLinePoint> IdealLLPoint { get; set; }
         /// <summary>
         /// Selects the label in legendParameterLabel for the first bar series; the default of 1
         /// picks "ParamResistance".
@@ -48,8 +48,8 @@ namespace ChartBuilder.Model
             // Everything ViewChart reads must be set before LineLevelVisibility, because that
             // setter builds the first chart straight away.
             SelectedParameterIndex = 1;
-            ModaLLPoint = new List<LevelLinePoint>();
-            IdealLLPoint = new List<LevelLinePoint>();
+            ModaLLPoint = new List<ChartBuilder.LevelLinePoint>();
+            IdealLLPoint = new List<ChartBuilder.LevelLinePoint>();
             ColumnChart = new Chart();
             WidthOfChart = 500;
             // This setter runs ViewChart, so the first chart is built here with ChartTitle still
@@ -75,7 +75,7 @@ namespace ChartBuilder.Model
         /// added to it show without a rebuild, but a newly assigned collection needs ViewChart
         /// again.
         /// </summary>
-        public ObservableCollection<CellData> RVData
+        public ObservableCollection<ChartBuilder.CellData> RVData
         {
             get { return _rvData; }
             set
