@@ -301,7 +301,7 @@ namespace ChartBuilder
                                     // F(x2) = F(x1)/2 + F(x3)/2
                                     // => f(x2) = 1/((1/2)*((F(x2) - F(x1))/(x2 - x1) + (F(x3) - F(x2))/(x3 - x2)))
                                     return minLimitInterval + interval * (
-                                        (frequencyArray.ElementAt(maxFreqIndex) - frequencyArray
+                                        ((double)frequencyArray.ElementAt(maxFreqIndex) - frequencyArray
                                             .ElementAt(maxFreqIndex - 1)) / (2 * frequencyArray
                                             .ElementAt(maxFreqIndex) - frequencyArray.ElementAt(maxFreqIndex - 1) - frequencyArray.ElementAt(maxFreqIndex + 1)));
                                 }
