@@ -38,5 +38,18 @@ namespace ChartBuilder.Tests
             Assert.Equal(new[] { ("1", 1.2, 3.301), ("2", 1.3, 3.305) },
                 vm.RVData.Select(cell => (cell.CellName, cell.CellParameter, cell.CellVoltage)));
         }
+
+        [Fact]
+        public void AFileThatCannotBeReadIsRefused()
+        {
+            var model = new Model.ModelColumnChart();
+            Assert.True(model.LoadData(Export));
+
+            // A row of fewer than ten fields throws inside LoadData, which keeps the loaded rows.
+            Assert.False(model.LoadData(new[] { "01.02.2024|10:00:00|0001|0001|3.300|1000.0|1.0" }));
+            Assert.Equal(5, model.Data.Count);
+            // A header and blank rows alone give no rows.
+            Assert.False(model.LoadData(new[] { Export[0], "" }));
+        }
     }
 }
