@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -27,6 +28,10 @@ namespace ChartBuilder.Tests
             return vm;
         }
 
+        // Each shown cell's name, parameter and voltage, in the chart's order.
+        internal static IEnumerable<(string, double, double)> Cells(ViewModelCHB vm) =>
+            vm.RVData.Select(cell => (cell.CellName, cell.CellParameter, cell.CellVoltage));
+
         [Fact]
         public void OpeningAFileSelectsTheFirstGroupAtItsHighestFrequency()
         {
@@ -35,8 +40,7 @@ namespace ChartBuilder.Tests
             Assert.Equal(new[] { "2", "10" }, vm.BatteryNumbers);
             Assert.Equal(new[] { "100", "1000" }, vm.FrequencyItems);
             Assert.Equal("1000", vm.SelectedFrequency);
-            Assert.Equal(new[] { ("1", 1.2, 3.301), ("2", 1.3, 3.305) },
-                vm.RVData.Select(cell => (cell.CellName, cell.CellParameter, cell.CellVoltage)));
+            Assert.Equal(new[] { ("1", 1.2, 3.301), ("2", 1.3, 3.305) }, Cells(vm));
         }
 
         [Fact]

@@ -28,12 +28,11 @@ namespace ChartBuilder.Tests
             var vm = OpenFileTests.Open(OpenFileTests.Export);
 
             vm.SelectedBattery = "10";
-            Assert.Equal(new[] { ("1", 0.9, 3.29) }, vm.RVData.Select(cell => (cell.CellName, cell.CellParameter, cell.CellVoltage)));
+            Assert.Equal(new[] { ("1", 0.9, 3.29) }, OpenFileTests.Cells(vm));
 
             vm.SelectedBattery = "2";
             vm.SelectedFrequency = "100";
-            Assert.Equal(new[] { ("1", 2.0, 3.301), ("2", 2.1, 3.305) },
-                vm.RVData.Select(cell => (cell.CellName, cell.CellParameter, cell.CellVoltage)));
+            Assert.Equal(new[] { ("1", 2.0, 3.301), ("2", 2.1, 3.305) }, OpenFileTests.Cells(vm));
         }
 
         [Fact]
