@@ -21,9 +21,9 @@ namespace ChartBuilder
 
         private void AssociatedObject_KeyUp(object sender, KeyEventArgs e)
         {
-            // The Delete key only removes a row when no edit is in progress and a row is selected,
-            // so only then is the chart redrawn.
-            if ((sender as DataGrid)?.DataContext is ViewModelCHB vm && isManualEditBegin.Equals(false) && e.Key.Equals(Key.Delete) && (sender as DataGrid).SelectedIndex > -1)
+            // The Delete key only removes a row when no edit is in progress, so only then is the
+            // chart redrawn; on key-up the row is already gone and may have been the last one.
+            if ((sender as DataGrid)?.DataContext is ViewModelCHB vm && isManualEditBegin.Equals(false) && e.Key.Equals(Key.Delete))
             {
                 vm.ViewChart();
             }

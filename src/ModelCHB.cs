@@ -255,7 +255,7 @@ namespace ChartBuilder
                     if (tempIntervalValue > Math.Abs(tempMinValue) && tempMinValue != 0)
                     {
                         tempIntervalValue = 0.1 * Math.Abs(tempMinValue);
-                        classNum = (int)Math.Abs( Math.Round((tempMaxValue - tempMinValue) / tempIntervalValue));
+                        classNum = (int)Math.Abs( Math.Ceiling((tempMaxValue - tempMinValue) / tempIntervalValue));
                     }
 
                     // Bounds are inclusive at both ends, so a value lying on a class boundary is

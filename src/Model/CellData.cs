@@ -80,17 +80,17 @@ namespace ChartBuilder.Model
                 // header are skipped.
                 Data = new Func<string[], List<AnalizerData>>((caption) => strings.Select(item => item.Split('|').Select(str => str.Trim()))
                                                         .Where(arr => arr.All(str => string.IsNullOrEmpty(str)).Equals(false)
-                                                                   && string.IsNullOrEmpty(arr.ElementAt(5)).Equals(false)
+                                                                   && string.IsNullOrEmpty(arr.ElementAtOrDefault(5)).Equals(false)
                                                                    && arr.Any(str => str.Contains("PrimNumb")).Equals(false))
                                                         .Select(
                                                             strArr =>
                                                             {
                                                                 // A row with an empty third field reuses the
                                                                 // previous caption. Leading zeros are dropped, so
-                                                                // "0012" becomes "12" and "0000" becomes "0".
+                                                                // "0012" becomes "12" and "0000" or "0" becomes "0".
                                                                 var ret = new AnalizerData(strArr,
                                                                     caption = string.IsNullOrEmpty(strArr.ElementAt(2)).Equals(false) ? 
-                                                                        strArr.Skip(2).Take(3).Select(str => str.Equals("0000") ? "0" : str.TrimStart('0')).ToArray() 
+                                                                        strArr.Skip(2).Take(3).Select(str => str.Any() && str.All(c => c.Equals('0')) ? "0" : str.TrimStart('0')).ToArray() 
                                                                         : caption);
                                                                 return ret;
                                                             }

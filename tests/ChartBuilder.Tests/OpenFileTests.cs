@@ -6,11 +6,12 @@ namespace ChartBuilder.Tests
 {
     public class OpenFileTests
     {
-        // An analyzer export: a header row, a blank row, group and cell numbers with leading zeros,
+        // An analyzer export: a header row, a separator row, a blank row, group and cell numbers with leading zeros,
         // and rows with an empty group field that take the previous row's caption.
         internal static readonly string[] Export =
         {
             "Date|Time|PrimNumb|SecNumb|Voltage|Freq|Z|R|X|A",
+            "----------",
             "",
             "01.02.2024|10:00:00|0010|0001|3.290|1000.0|1.10|0.90|0.60|33.7",
             "01.02.2024|10:00:01|0002|0002|3.305|1000.0|1.60|1.30|1.00|37.6",
