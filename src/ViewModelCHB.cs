@@ -402,11 +402,10 @@ namespace ChartBuilder
                                 {
                                     // SelectedParameterIndex maps 0→Z, 1→R, 2→X, any other
                                     // value→angle. All numbers are parsed with the "en" culture.
-                                    var cellData = new Model.CellData(item.SecNumber,
+                                    return new Model.CellData(item.SecNumber,
                                         double.Parse(SelectedParameterIndex.Equals(0) ? item.ZValue : SelectedParameterIndex.Equals(1) ? item.RValue : SelectedParameterIndex.Equals(2) ? item.XValue : item.AValue, new CultureInfo("en")),
                                         double.Parse(item.Voltage, new CultureInfo("en")),
                                         (is_clone.Equals(false) || (Data.FirstOrDefault(element => element.SerialNumber.Equals(int.Parse(item.SecNumber))) == null)) || Data.FirstOrDefault(element => element.SerialNumber.Equals(int.Parse(item.SecNumber))).IsVisible);
-                                    return cellData;
                                 }));
                     })(_model.Data.FindAll(item => item.PrimNumber.Equals(SelectedBattery)))).Where(item => item.IsVisible)
                     .Select(item => new Model.CellData(item.CellName, item.CellParameter, item.CellVoltage, true)));
@@ -549,11 +548,10 @@ namespace ChartBuilder
                 {
                     new Action<SaveFileDialog, BitmapEncoder>((dlg, encoder) =>
                     {
-                        object column_series = e.Parameter;
                         // Export happens only when the parameter is a StackPanel and the dialog is
                         // confirmed. FilterIndex is 1-based and follows the order of the filter
                         // string.
-                        if (column_series is StackPanel column_seriesPanel && dlg.ShowDialog().Value)
+                        if (e.Parameter is StackPanel column_seriesPanel && dlg.ShowDialog().Value)
                         {
                             switch (dlg.FilterIndex)
                             {

@@ -88,14 +88,13 @@ namespace ChartBuilder.Model
                                                                 // A row with an empty third field reuses the
                                                                 // previous caption. Leading zeros are dropped, so
                                                                 // "0012" becomes "12" and "0000" or "0" becomes "0".
-                                                                var ret = new AnalizerData(strArr,
+                                                                return new AnalizerData(strArr,
                                                                     caption = string.IsNullOrEmpty(strArr.ElementAt(2)).Equals(false) ? 
                                                                         strArr.Skip(2).Take(3).Select(str => str.Any() && str.All(c => c.Equals('0')) ? "0" : str.TrimStart('0')).ToArray() 
                                                                         : caption);
-                                                                return ret;
                                                             }
                                                         ).ToList())
-                                                        .Invoke(Array.Empty<string>()); ;
+                                                        .Invoke(Array.Empty<string>());
                 return Data.Any();
             }
             catch { return false; }
