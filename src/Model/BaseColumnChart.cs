@@ -245,7 +245,7 @@ namespace ChartBuilder.Model
                 {
                     Setters =
                                 {
-                                    new Setter(Control.BackgroundProperty,(DrawingBrush)XamlReader.Parse(
+                                    new Setter(Control.BackgroundProperty,XamlReader.Parse(
                                     "<DrawingBrush xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation'\r\n" + 
                                     "TileMode=\"Tile\" Viewport=\"0,0,5,5\" Stretch=\"Fill\" Viewbox=\"0,0,1,1\" ViewportUnits=\"Absolute\">\r\n" +
                                     "<DrawingBrush.Transform>\r\n" +
@@ -276,7 +276,7 @@ namespace ChartBuilder.Model
                                     "</DrawingGroup>\r\n" +
                                     "</DrawingBrush.Drawing>\r\n" +
                                     "</DrawingBrush>")),
-                                    new Setter(Control.TemplateProperty,(ControlTemplate)XamlReader.Parse(
+                                    new Setter(Control.TemplateProperty,XamlReader.Parse(
                                     "<ControlTemplate TargetType=\"chartingToolkit:ColumnDataPoint\">\r\n" +
                                     "<Grid Margin = \"0,0,-4,0\" Width = \"15\" HorizontalAlignment = \"Right\">\r\n" +
                                     "<Rectangle Fill = \"{TemplateBinding Background}\" Stroke = \"#FF727272\"/>\r\n" +
@@ -314,7 +314,7 @@ namespace ChartBuilder.Model
                 {
                     Setters =
                                 {
-                                    new Setter(Control.BackgroundProperty,(DrawingBrush)XamlReader.Parse(
+                                    new Setter(Control.BackgroundProperty,XamlReader.Parse(
                                     "<DrawingBrush xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' TileMode=\"Tile\" Viewport=\"0,0,5,5\" Stretch=\"Fill\" Viewbox=\"0,0,1,1\" ViewportUnits=\"Absolute\">\r\n" +
                                     "<DrawingBrush.Transform>\r\n" +
                                         "<RotateTransform CenterX = \"0.5\" CenterY = \"0.5\" Angle = \"45\"/>\r\n" +
@@ -344,7 +344,7 @@ namespace ChartBuilder.Model
                                     "</DrawingGroup>\r\n" +
                                     "</DrawingBrush.Drawing>\r\n" +
                                     "</DrawingBrush>")),
-                                    new Setter(Control.TemplateProperty,(ControlTemplate)XamlReader.Parse(
+                                    new Setter(Control.TemplateProperty,XamlReader.Parse(
                                     "<ControlTemplate TargetType=\"chartingToolkit:ColumnDataPoint\">\r\n" +
                                     "<Grid Margin = \"-4,0,0,0\" Width = \"15\" HorizontalAlignment = \"Left\">\r\n" +
                                     "<Rectangle Fill = \"{TemplateBinding Background}\" Stroke = \"#FF727272\"/>\r\n" +
